@@ -158,8 +158,7 @@ namespace Org.Evribex.DNJ.Config
                 AddResource(r, Resources.Count);
         }
         /// <summary>
-        /// The order argument is ignored; Order always becomes the current entry count, so
-        /// resources sort in registration order.
+        /// Order becomes the given order, and a group's children take consecutive orders from it.
         /// </summary>
         private static void AddResource(DNJResource r, int order)
         {
@@ -174,14 +173,14 @@ namespace Org.Evribex.DNJ.Config
                     // would yield IDs such as "grid.a.grid.a" under a new key rather than
                     // replacing.
                     newid = r.ID + "." + res.ID;
-                    res.Order = Resources.Count;
+                    res.Order = order++;
                     res.ID = newid;
                     resources[newid] = res;
                 }
             }
             else
             {
-                r.Order = Resources.Count;
+                r.Order = order;
                 r.ID = newid;
                 resources[newid] = r;
             }
@@ -192,8 +191,7 @@ namespace Org.Evribex.DNJ.Config
         /// </summary>
         public static void AddResource(string id, string assembly)
         {
-            // The added 1000 has no effect because the overload discards it; these resources are
-            // simply ordered after everything already registered.
+            // The added 1000 orders these resources after those of the lists loaded later.
             AddResource(new DNJResource(id, assembly), Resources.Count + 1000);
         }
         
@@ -232,7 +230,7 @@ namespace Org.Evribex.DNJ.Config
                     ctrlName = ctrlName + "[]";
                     // Only the first child of a group writes a "group[]" placeholder, so the group
                     // keeps the position of its earliest resource.
-                    if (resString.IndexOf(ctrlName) < 0)
+                    if (("," + resString).IndexOf("," + ctrlName + ",") < 0)
                         resString = resString + ctrlName + ",";
                 }
                 else
@@ -240,9 +238,9 @@ namespace Org.Evribex.DNJ.Config
             }              
             foreach(string key in compound_res.Keys)
             {
-                // The Replace matches every "key[]" substring, so a group name that ends another
-                // group name (e.g. "b" and "ab") also rewrites the longer placeholder.
-                resString = resString.Replace(key + "[]", key + "[" + ((string)compound_res[key]).TrimEnd(new char[]{','}) + "]");
+                // The Replace matches whole "key[]" entries only, so a group name that ends another
+                // group name (e.g. "b" and "ab") leaves the longer placeholder alone.
+                resString = ("," + resString).Replace("," + key + "[],", "," + key + "[" + ((string)compound_res[key]).TrimEnd(new char[]{','}) + "],").Substring(1);
             }
             return resString;
         }

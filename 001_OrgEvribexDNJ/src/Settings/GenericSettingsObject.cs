@@ -55,7 +55,7 @@ namespace Org.Evribex.DNJ.Settings
 
                 // A null value still emits "null" and is kept, while an empty string is left out
                 // entirely.
-                if (string.IsNullOrEmpty(strVal))
+                if (string.IsNullOrEmpty(strVal) || "".Equals(_settings[key]))
                     continue;
 
               
@@ -84,11 +84,12 @@ namespace Org.Evribex.DNJ.Settings
                     ret = ret.Replace("_", "-");
 
                 // A string wrapped in braces is emitted as raw script without its braces, e.g.
-                // "{myVar}" gives myVar; any other string is single-quoted with no escaping.
+                // "{myVar}" gives myVar; any other string is single-quoted, its backslashes and
+                // single quotes escaped.
                 if (ret.StartsWith("{") && ret.EndsWith("}"))
                     return ret.Substring(1, ret.Length - 2);
                 else
-                    return "'" + ret + "'";
+                    return "'" + ret.Replace("\\", "\\\\").Replace("'", "\\'") + "'";
             }
             else if (obj is bool)
                 return obj.ToString().ToLower();

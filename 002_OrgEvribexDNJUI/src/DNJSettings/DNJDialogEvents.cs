@@ -11,7 +11,7 @@ namespace Org.Evribex.DNJ.UI.DNJSettings
 {
     [Serializable]
     [TypeConverter(typeof(ExpandableObjectConverter))]
-    public class DNJDialogEvents : GenericSettingsObject
+    public class DNJDialogEvents : Settings.GenericSettingsObject
     {
         public DNJDialogEvents()
             : base()

@@ -5,7 +5,7 @@ using System.Web.UI;
 namespace Org.Evribex.DNJ.UI.DNJSettings
 {
     [Serializable]
-    public class DNJSliderSettings : GenericSettingsObject
+    public class DNJSliderSettings : Settings.GenericSettingsObject
     {
         /// <summary>
         /// Pair of handle values, written out only when Range is true.
@@ -146,13 +146,14 @@ namespace Org.Evribex.DNJ.UI.DNJSettings
         }
 
         /// <summary>
-        /// Setting Range to true adds "values" to the hashtable, and it stays there even if Range
-        /// is later cleared.
+        /// "values" is in the hashtable only while Range is true.
         /// </summary>
         public override string ToString()
         {
             if (Range)
                 this["values"] = this.values;
+            else
+                Settings.Remove("values");
             return base.ToString();
         }
     }

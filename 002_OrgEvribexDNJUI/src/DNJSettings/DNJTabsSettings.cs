@@ -5,7 +5,7 @@ using System.Web.UI;
 namespace Org.Evribex.DNJ.UI.DNJSettings
 {
     [Serializable]
-    public class DNJTabsSettings : GenericSettingsObject
+    public class DNJTabsSettings : Settings.GenericSettingsObject
     {
         /// <summary>
         /// The cookie is added to the options only when its Expires is above zero.
@@ -97,6 +97,8 @@ namespace Org.Evribex.DNJ.UI.DNJSettings
         {
             if (this.Cookie.Expires > 0)
                 this["cookie"] = this.Cookie;
+            else
+                Settings.Remove("cookie");
             return base.ToString();
         }
     }

@@ -13,7 +13,7 @@ namespace Org.Evribex.DNJ.UI.DNJSettings {
     /// </summary>
     [Serializable]
     [TypeConverter(typeof(ExpandableObjectConverter))]
-    public class DNJCoookieSettings :  GenericSettingsObject {
+    public class DNJCoookieSettings :  Settings.GenericSettingsObject {
 
         [Description("")]
         [DefaultValue("")]

@@ -15,7 +15,7 @@ namespace Org.Evribex.DNJ.UI.DNJSettings {
     /// option name. Keys are case-sensitive, so a changed key no longer maps to its option.
     /// </summary>
     [Serializable]
-    public class DNJDatePickerSettings :GenericSettingsObject
+    public class DNJDatePickerSettings :Settings.GenericSettingsObject
     {
 
         [Description("The text to display after each date field, e.g. to show the required format.")]

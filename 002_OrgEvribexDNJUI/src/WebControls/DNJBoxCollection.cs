@@ -131,8 +131,8 @@ namespace Org.Evribex.DNJ.UI.WebControls
         /// element with the specified key; otherwise, false.</returns>
         public bool Contains(string key)
         {
-            // This compares the string itself with the stored boxes, not with their IDs.
-            return List.Contains(key);
+            // The key is matched against the box IDs, in any case.
+            return IndexOf(key) >= 0;
         }
 
         /// <summary>
@@ -143,9 +143,8 @@ namespace Org.Evribex.DNJ.UI.WebControls
         /// <exception cref="System.ArgumentException">The key is not found in the collection.</exception>
         public void Remove(string key)
         {
-            // Like Contains(string), this looks for the string object itself, not a box with that
-            // ID.
-            List.Remove(key);
+            // Like Contains(string), this looks for a box with that ID.
+            List.RemoveAt(IndexOf(key));
         }
 
 

@@ -17,7 +17,7 @@ namespace Org.Evribex.DNJ.UI.WebControls
         /// <summary>
         /// Created on construction; BoxList recreates it if it has become null.
         /// </summary>
-        private DNJGenericCollection<DNJBox> _boxList = new DNJGenericCollection<DNJBox>();
+        private DNJBoxCollection _boxList = new DNJBoxCollection();
         private int _currentDesignBox;
 
         [
@@ -26,12 +26,12 @@ namespace Org.Evribex.DNJ.UI.WebControls
         DesignerSerializationVisibility(DesignerSerializationVisibility.Visible),
         MergableProperty(false)
         ]
-        public DNJGenericCollection<DNJBox> BoxList
+        public DNJBoxCollection BoxList
         {
             get
             {
                 if (_boxList == null)
-                    this._boxList = new DNJGenericCollection<DNJBox>();
+                    this._boxList = new DNJBoxCollection();
                 return this._boxList;
             }
         }

@@ -2,6 +2,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI;
 using Org.Evribex.DNJ.Helpers;
 using Org.Evribex.DNJ.http;
+using Org.Evribex.DNJ.Config;
 
 namespace Org.Evribex.DNJ.UI.WebControls
 {
@@ -26,7 +27,9 @@ namespace Org.Evribex.DNJ.UI.WebControls
             object baseState = base.SaveViewState();
             state[0] = baseState;
             // Settings are saved after base state, so saving view state is also where subclasses
-            // emit their script.
+            // emit their script; the resource lists are loaded first, jQuery before jQuery UI.
+            ResourcesConfig.LoadConfig("Org.Evribex.DNJ", "Resources.js.resources.xml");
+            ResourcesConfig.LoadConfig("Org.Evribex.DNJ.UI", "Resources.js.ui.resources.xml");
             SaveSettings(ref state[1]);
             return state;
         }
@@ -39,7 +42,7 @@ namespace Org.Evribex.DNJ.UI.WebControls
             base.LoadViewState(state[0]);
             // Settings are handed to the subclass only when they are a GenericSettingsObject;
             // anything else leaves the current settings in place.
-            if (state[1] != null && state[1] is DNJSettings.GenericSettingsObject)
+            if (state[1] != null && state[1] is Settings.GenericSettingsObject)
                 LoadSettings(state[1]);
         }
     }
