@@ -21,6 +21,7 @@ namespace Org.Evribex.DNJ.Tests
         {
             Assert.Same(b2, boxes[1]);
             Assert.Same(b2, boxes["B2"]);
+            Assert.Equal(1, boxes.IndexOf(b2));
             Assert.True(boxes.Contains("B1"));
             boxes.Remove("b1");
             Assert.False(boxes.Contains("b1"));

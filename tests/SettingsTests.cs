@@ -36,6 +36,11 @@ namespace Org.Evribex.DNJ.Tests
             Assert.Equal("{k:true}", One(true));
             Assert.Equal("", One(""));
             Assert.Equal("{width:200}", new Prepared().ToString());
+            UI.DNJSettings.GenericSettingsObject uiSettings = new UI.DNJSettings.GenericSettingsObject();
+            uiSettings["k"] = @"Don't \ stop";
+            Assert.Equal(@"{k:'Don\'t \\ stop'}", uiSettings.ToString());
+            uiSettings["k"] = null;
+            Assert.Equal("{k:null}", uiSettings.ToString());
         }
 
         [Fact]

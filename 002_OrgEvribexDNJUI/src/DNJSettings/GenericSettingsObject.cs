@@ -72,14 +72,14 @@ namespace Org.Evribex.DNJ.UI.DNJSettings
 
         private string ToStrByType(object obj)
         {
-            // Strings and enums are quoted, but text wrapped in braces is written raw without
-            // them, so "{fn}" becomes fn.
+            // Strings and enums are quoted, their backslashes and single quotes escaped, but text
+            // wrapped in braces is written raw without them, so "{fn}" becomes fn.
             if (obj is string || obj is Enum)
             {
                 string str = obj.ToString();
                 if (str.StartsWith("{") && str.EndsWith("}"))
                     return str.Substring(1, str.Length - 2);
-                return "'" + str + "'";
+                return "'" + str.Replace("\\", "\\\\").Replace("'", "\\'") + "'";
             }
             else if (obj is bool)
             {
@@ -110,7 +110,7 @@ namespace Org.Evribex.DNJ.UI.DNJSettings
                 str += "]";
                 return str;
             }
-            return obj.ToString();
+            return obj == null ? "null" : obj.ToString();
         }
 
         /// <summary>

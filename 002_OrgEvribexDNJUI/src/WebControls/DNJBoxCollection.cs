@@ -80,10 +80,12 @@ namespace Org.Evribex.DNJ.UI.WebControls
         /// </summary>
         public int IndexOf(object obj)
         {
-            // Ints are taken as positions as-is; strings are matched against box IDs; any other
-            // type, including null, throws InvalidIndexValueException.
+            // Ints are taken as positions as-is; strings are matched against box IDs; a box gives
+            // its own position; any other type, including null, throws InvalidIndexValueException.
             if (obj is int)
                 return (int)obj;
+            else if (obj is DNJBox)
+                return List.IndexOf(obj);
             else if (obj is string)
             {
                 for (int i = 0; i < this.List.Count; i++)
