@@ -13,7 +13,7 @@ namespace Org.Evribex.DNJ.UI.DNJSettings {
     /// </summary>
     [Serializable]
     [TypeConverter(typeof(ExpandableObjectConverter))]
-    public class DNJCoookieSettings :  Settings.GenericSettingsObject {
+    public class DNJCookieSettings :  Settings.GenericSettingsObject {
 
         [Description("")]
         [DefaultValue("")]

@@ -10,7 +10,7 @@ namespace Org.Evribex.DNJ.UI.DNJSettings
         /// <summary>
         /// The cookie is added to the options only when its Expires is above zero.
         /// </summary>
-        private DNJCoookieSettings _cookie = new DNJCoookieSettings();
+        private DNJCookieSettings _cookie = new DNJCookieSettings();
 
         [NotifyParentProperty(true)]
         [Description("The HTML content of this string is shown in a tab title while remote content is loading. Pass in empty string to deactivate that behavior.")]
@@ -81,7 +81,7 @@ namespace Org.Evribex.DNJ.UI.DNJSettings
         Description(""),
         RefreshProperties(RefreshProperties.Repaint),
         DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public DNJCoookieSettings Cookie
+        public DNJCookieSettings Cookie
         {
             get { return this._cookie; }
             set { this._cookie = value; }

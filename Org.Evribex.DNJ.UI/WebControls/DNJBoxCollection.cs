@@ -10,7 +10,7 @@ using System.Web.UI.Design;
 namespace Org.Evribex.DNJ.UI.WebControls
 {
     /// <summary>
-    /// A Strongly Typed collection of BoxPage objects.
+    /// A Strongly Typed collection of DNJBox objects.
     /// </summary>
     [
         Editor("System.Web.UI.Design.WebControls.ListItemsCollectionEditor, System.Design, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a",
@@ -20,7 +20,7 @@ namespace Org.Evribex.DNJ.UI.WebControls
     public class DNJBoxCollection : System.Collections.CollectionBase
     {
         ///<summary>
-        /// Index access for collection, you can use the ID of the BoxPage as parameter, but will return an exception if not found.
+        /// Index access for collection, you can use the ID of the DNJBox as parameter, but will return an exception if not found.
         ///</summary>
         public DNJBox this[object index]
         {

@@ -16,7 +16,7 @@ namespace Org.Evribex.DNJ.UI.WebControls {
     /// markup sets properties instead of adding child controls.
     /// </summary>
     [ToolboxItem(false),
-    ToolboxData("<{0}:DNJThemeEntry runat=server></{0}:DNJThemeEntry>"),
+    ToolboxData("<{0}:DNJTheme runat=server></{0}:DNJTheme>"),
     ParseChildren(true),
     PersistChildren(false)]
     public class DNJTheme : PlaceHolder {
