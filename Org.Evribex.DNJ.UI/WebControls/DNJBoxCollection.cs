@@ -56,7 +56,7 @@ namespace Org.Evribex.DNJ.UI.WebControls
         ///</summary>
         public void Insert(int index, DNJBox boxPage)
         {
-            List.Insert(index, boxPage as object);
+            List.Insert(index, boxPage);
         }
         
         ///<summary>
@@ -64,7 +64,7 @@ namespace Org.Evribex.DNJ.UI.WebControls
         ///</summary>
         public void Remove(DNJBox boxPage)
         {
-            List.Remove(boxPage as object);
+            List.Remove(boxPage);
         }
         
         ///<summary>

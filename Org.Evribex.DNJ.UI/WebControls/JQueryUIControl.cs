@@ -24,8 +24,7 @@ namespace Org.Evribex.DNJ.UI.WebControls
         protected override object SaveViewState()
         {
             object[] state = new object[2];
-            object baseState = base.SaveViewState();
-            state[0] = baseState;
+            state[0] = base.SaveViewState();
             // Settings are saved after base state, so saving view state is also where subclasses
             // emit their script; the resource lists are loaded first, jQuery before jQuery UI.
             ResourcesConfig.LoadConfig("Org.Evribex.DNJ", "Resources.js.resources.xml");

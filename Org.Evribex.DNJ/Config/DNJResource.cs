@@ -181,7 +181,6 @@ namespace Org.Evribex.DNJ.Config
             else
             {
                 r.Order = order;
-                r.ID = newid;
                 resources[newid] = r;
             }
         }
@@ -211,22 +210,21 @@ namespace Org.Evribex.DNJ.Config
             string resString = "";
             //Sorted AssemblyInfo to take advantages of the existing loaded assemblies
             ArrayList ressort = new ArrayList(resources.Values);
-            int oNum = Resources.Count;
             // The Sort relies on DNJResource.CompareTo, which orders ascending by Order.
             ressort.Sort();
             Hashtable compound_res = new Hashtable();
             foreach (DNJResource r in ressort)
             {
-                string[] xx = r.ID.Split(new char[] { '.' });
+                string[] idParts = r.ID.Split(new char[] { '.' });
                 // Only IDs with exactly one dot are grouped; IDs with no dot or with more dots are
                 // emitted as they stand.
-                if (xx.Length == 2)
+                if (idParts.Length == 2)
                 {
-                    string ctrlName = xx[0];
+                    string ctrlName = idParts[0];
                     if (String.IsNullOrEmpty((compound_res[ctrlName] as string)))
-                        compound_res[ctrlName] = xx[1];
+                        compound_res[ctrlName] = idParts[1];
                     else
-                        compound_res[ctrlName] = compound_res[ctrlName] + "," + xx[1];
+                        compound_res[ctrlName] = compound_res[ctrlName] + "," + idParts[1];
                     ctrlName = ctrlName + "[]";
                     // Only the first child of a group writes a "group[]" placeholder, so the group
                     // keeps the position of its earliest resource.
